@@ -25,6 +25,7 @@ public class StorePage : MonoBehaviour
 			if (sortedchildren[c].gameObject.activeSelf)
 			{
 				sortedchildren[c].transform.localPosition = new Vector3(0, offset, 0);
+				sortedchildren[c].animateStart();
 				// Each active item sits 1.5 heights plus padding below the previous one. For
 				// example, height 1 and padding 0.2 give 0, -1.7, -3.4.
 				offset -= (scaleUsed.y + (scaleUsed.y * 0.5f));   

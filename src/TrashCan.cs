@@ -22,9 +22,10 @@ public class TrashCan : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// decreaseMoney is not used here; only the cost animation runs.
+	/// Charges decreaseMoney, counted as expenditure, and runs the cost animation.
 	/// </summary>
 	public void processThrowAway(int decreaseMoney){
+		PersistantDataToolBox.money = decreaseMoney * -1;
 		animate();
 	}
 	
