@@ -197,7 +197,7 @@ public static class Scenes
 /// <summary>
 /// The host's part: runs frames of 0.1 s and sends what a player's hand causes: presses, drags and
 /// releases on the object under the pointer, and the trigger messages of colliders that come to overlap
-/// or part.
+/// or part (colliders overlap when their objects are less than half a unit apart on both axes).
 /// </summary>
 public static class Player
 {
