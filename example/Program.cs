@@ -13,7 +13,7 @@ public static class Program
 		Console.WriteLine(line);
 	}
 	
-	static GameObject Find(string name)
+	public static GameObject Find(string name)
 	{
 		return GameObject.Find(name);
 	}

@@ -20,11 +20,6 @@ public class JobTests
 		Player.Frame();
 	}
 	
-	internal static GameObject Find(string name)
-	{
-		return GameObject.Find(name);
-	}
-	
 	// a seated customer, made to want that dish
 	internal static CustomerBehavior Seated(string desire)
 	{
@@ -44,7 +39,7 @@ public class JobTests
 	{
 		Load("menu", "store_nigiri_1");
 		PlayerPrefs.SetInt("money", 5);
-		Player.Click(Find("new_game"));
+		Player.Click(Program.Find("new_game"));
 		Assert.Equal("20000", Program.Text("money"));
 		Assert.Equal(9, PersistantDataToolBox.Ingredients()["data"].Count);
 		Assert.True(PersistantDataToolBox.noavailableIngredients());
@@ -54,13 +49,13 @@ public class JobTests
 	public void ButtonsShowTheirSpritesThenLoadTheirLevel()
 	{
 		Load("menu");
-		SpriteRenderer sprite = Find("continue").GetComponent<SpriteRenderer>();
-		Player.Press(Find("continue"));
+		SpriteRenderer sprite = Program.Find("continue").GetComponent<SpriteRenderer>();
+		Player.Press(Program.Find("continue"));
 		Assert.Equal("continue_clicked", sprite.sprite.name);
 		Player.Release();
 		Assert.Equal("continue", sprite.sprite.name);
 		Assert.Equal("kitchen", Application.loadedLevelName);
-		Player.Press(Find("shop"));
+		Player.Press(Program.Find("shop"));
 		Assert.Equal("shop", Application.loadedLevelName);
 	}
 	
@@ -68,7 +63,7 @@ public class JobTests
 	public void MoreGamesOpensTheStoreSearch()
 	{
 		Load("menu");
-		Player.Click(Find("more_games"));
+		Player.Click(Program.Find("more_games"));
 		Assert.Equal("market://search?q=pub:Example Studio", Application.openedURL);
 	}
 	
@@ -82,7 +77,7 @@ public class JobTests
 		Application.LoadLevel("kitchen");
 		Player.Frame();
 		Assert.Equal(new[] { "20300", "500", "-200" }, new[] { "money", "profit", "expenditure" }.Select(Program.Text));
-		Player.Click(Find("next_day"));
+		Player.Click(Program.Find("next_day"));
 		Assert.Equal("shop", Application.loadedLevelName);
 		Assert.Equal(0, PersistantDataToolBox.currentProfit);
 		Assert.Equal(0, PersistantDataToolBox.currentExpenditure);
@@ -99,7 +94,7 @@ public class JobTests
 		Assert.Equal(1.6f, shown[0].transform.position.y, 3);
 		Player.Frames(1f);
 		Assert.Equal(new[] { 2f, 0.5f, -1f }, shown.Select(item => item.transform.position.y));
-		Assert.Equal(shown[2].transform.position, Find("price_maguro").transform.position);
+		Assert.Equal(shown[2].transform.position, Program.Find("price_maguro").transform.position);
 		Assert.Equal(new[] { "¥1500", "maguro nigiri on rice", "maguro" }, new[] { "price_maguro", "description_maguro", "name_maguro" }.Select(Program.Text));
 		Assert.Equal("store_nigiri_2", shown[2].transform.GetChild(0).GetComponent<SpriteRenderer>().sprite.name);
 	}
@@ -108,7 +103,7 @@ public class JobTests
 	public void BuyingAnItemPaysForItAndSavesIt()
 	{
 		Load("shop");
-		Player.Click(Find("ika"));
+		Player.Click(Program.Find("ika"));
 		Assert.Equal(18800, PersistantDataToolBox.money);
 		Assert.Equal("-1200", Program.Text("expenditure"));
 		Assert.Equal("store_nigiri_1", (string)PersistantDataToolBox.Ingredients()["data"][0]);
@@ -120,12 +115,12 @@ public class JobTests
 	{
 		Load("shop");
 		Player.Frames(1f);
-		GameObject scroller = Find("scroller");
+		GameObject scroller = Program.Find("scroller");
 		Player.Press(scroller);
 		Player.DragTo(scroller.transform.position + new Vector3(0.7f, 1f, 0f));
 		Player.Release();
-		Assert.Equal(new Vector3(0f, 3f, 0f), Find("store").transform.position);
-		Assert.Equal(3f, Find("price_tamago").transform.position.y);
+		Assert.Equal(new Vector3(0f, 3f, 0f), Program.Find("store").transform.position);
+		Assert.Equal(3f, Program.Find("price_tamago").transform.position.y);
 	}
 	
 	[Fact]
@@ -133,23 +128,23 @@ public class JobTests
 	{
 		int ads = AdmobAd.Instance().interstitialRequests;
 		Load("kitchen", "store_nigiri_3");
-		Assert.Equal("store_nigiri_3", Find("ingredient0").GetComponent<SpriteRenderer>().sprite.name);
-		Assert.Null(Find("ingredient1").GetComponent<SpriteRenderer>().sprite);
+		Assert.Equal("store_nigiri_3", Program.Find("ingredient0").GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Null(Program.Find("ingredient1").GetComponent<SpriteRenderer>().sprite);
 		Assert.NotNull(Program.Slot("rice"));
-		Assert.True(Find("gui") && !Find("dialog"));
+		Assert.True(Program.Find("gui") && !Program.Find("dialog"));
 		Assert.Equal(ads + 1, AdmobAd.Instance().interstitialRequests);
 		Assert.Equal(new[] { "", "" }, new[] { "pickup_container", "sushiReady" }.Select(Program.Shown));
-		Assert.True(Find("customer1").transform.GetChild(0).GetComponent<SpriteRenderer>().enabled);
+		Assert.True(Program.Find("customer1").transform.GetChild(0).GetComponent<SpriteRenderer>().enabled);
 		Load("kitchen");
-		Assert.True(Find("dialog") && !Find("gui"));
+		Assert.True(Program.Find("dialog") && !Program.Find("gui"));
 	}
 	
 	[Fact]
 	public void PressingASlotPicksItsIngredientUpUntilReleased()
 	{
 		Load("kitchen", "store_nigiri_3");
-		Transform pickup = Find("pickup_container").transform;
-		Player.Press(Find("ingredient0"));
+		Transform pickup = Program.Find("pickup_container").transform;
+		Player.Press(Program.Find("ingredient0"));
 		Assert.Equal("store_nigiri_3", Program.Shown("pickup_container"));
 		Player.DragTo(new Vector3(1f, 1f, 0f));
 		Assert.Equal(new Vector3(1f, 1f, -2f), pickup.position);
@@ -162,9 +157,9 @@ public class JobTests
 	public void RiceThenAFishBuildsItsDish()
 	{
 		Load("kitchen", "store_nigiri_3");
-		Player.DragOnto(Program.Slot("rice"), Find("spritesheet_chopping_board"));
+		Player.DragOnto(Program.Slot("rice"), Program.Find("spritesheet_chopping_board"));
 		Assert.Equal("complete_0_1", Program.Shown("sushiReady"));
-		Player.DragOnto(Program.Slot("store_nigiri_3"), Find("spritesheet_chopping_board"));
+		Player.DragOnto(Program.Slot("store_nigiri_3"), Program.Find("spritesheet_chopping_board"));
 		Assert.Equal("complete_3", Program.Shown("sushiReady"));
 	}
 	
@@ -193,7 +188,7 @@ public class JobTests
 		CustomerBehavior customer = Seated("complete_3");
 		Program.Build("store_nigiri_3");
 		int money = PersistantDataToolBox.money;
-		Player.DragOnto(Find("sushiReady"), customer.gameObject);
+		Player.DragOnto(Program.Find("sushiReady"), customer.gameObject);
 		int paid = PersistantDataToolBox.money - money;
 		Assert.InRange(paid, 140, 143);
 		Assert.Equal(paid, PersistantDataToolBox.currentProfit);
@@ -211,8 +206,8 @@ public class JobTests
 		Load("kitchen", "store_nigiri_3");
 		Program.Build("store_nigiri_3");
 		int money = PersistantDataToolBox.money;
-		GUIText cost = Find("spritesheet_trash").transform.GetChild(0).guiText;
-		Player.DragOnto(Find("sushiReady"), Find("spritesheet_trash"));
+		GUIText cost = Program.Find("spritesheet_trash").transform.GetChild(0).guiText;
+		Player.DragOnto(Program.Find("sushiReady"), Program.Find("spritesheet_trash"));
 		Assert.Equal(money - 130, PersistantDataToolBox.money);
 		Assert.Equal(-130, PersistantDataToolBox.currentExpenditure);
 		Assert.Equal("", Program.Shown("sushiReady"));
@@ -227,16 +222,16 @@ public class JobTests
 		Load("kitchen", "store_nigiri_3");
 		int ads = AdmobAd.Instance().interstitialRequests;
 		PlayerPrefs.SetInt("profit", 250);
-		Transform blinds = Find("blinds").transform;
+		Transform blinds = Program.Find("blinds").transform;
 		Player.Frames(29.9f);
 		Assert.Equal(7.47f, blinds.position.y);
 		Player.Frames(0.5f);
 		Assert.True(blinds.position.y < 7.47f);
 		Player.Frames(60f);
 		Assert.Equal(2.47f, blinds.position.y);
-		Assert.Null(Find("gui"));
+		Assert.Null(Program.Find("gui"));
 		Player.Frames(0.5f);
-		GameObject panel = Find("g19354");
+		GameObject panel = Program.Find("g19354");
 		Assert.True(panel.renderer.enabled);
 		Assert.Equal(1f, panel.transform.position.y);
 		Assert.Equal("250", Program.Text("profit"));

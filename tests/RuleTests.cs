@@ -26,7 +26,7 @@ public class RuleTests
 		foreach (string held in new[] { "store_nigiri_3", "g20725_1" })
 		{
 			Player.Press(Program.Slot(held));
-			Player.DragTo(JobTests.Find("spritesheet_chopping_board").transform.position);
+			Player.DragTo(Program.Find("spritesheet_chopping_board").transform.position);
 			Assert.Equal("", Program.Shown("sushiReady"));
 			Assert.Equal(held, Program.Shown("pickup_container"));
 			Player.Release();
@@ -58,7 +58,7 @@ public class RuleTests
 	public void TheShopHidesOwnedItemsAndCountsOnlyShownOnes()
 	{
 		JobTests.Load("shop", "store_nigiri_1");
-		Assert.False(JobTests.Find("ika"));
+		Assert.False(Program.Find("ika"));
 		Assert.Equal(new[] { "tamago", "amaEbi", "maguro" }, Program.ShownItems().Select(item => item.name));
 	}
 	
@@ -67,10 +67,10 @@ public class RuleTests
 	{
 		JobTests.Load("shop");
 		PlayerPrefs.SetInt("money", 999);
-		Player.Click(JobTests.Find("tamago"));
+		Player.Click(Program.Find("tamago"));
 		Assert.Equal(999, PersistantDataToolBox.money);
 		Assert.True(PersistantDataToolBox.noavailableIngredients());
-		Assert.True(JobTests.Find("tamago"));
+		Assert.True(Program.Find("tamago"));
 	}
 	
 	[Fact]
@@ -80,10 +80,10 @@ public class RuleTests
 		CustomerBehavior customer = JobTests.Seated("g20725_4");
 		Program.Build("store_nigiri_3");
 		int money = PersistantDataToolBox.money;
-		Player.DragOnto(JobTests.Find("sushiReady"), customer.gameObject);
+		Player.DragOnto(Program.Find("sushiReady"), customer.gameObject);
 		Assert.Equal(money, PersistantDataToolBox.money);
 		Assert.Equal("complete_3", Program.Shown("sushiReady"));
-		Assert.Equal(new Vector3(2f, -2f, 0f), JobTests.Find("sushiReady").transform.position);
+		Assert.Equal(new Vector3(2f, -2f, 0f), Program.Find("sushiReady").transform.position);
 		Player.DragOnto(Program.Slot("g20725_4"), customer.gameObject);
 		Assert.InRange(PersistantDataToolBox.money - money, 110, 113);
 	}
@@ -115,8 +115,8 @@ public class RuleTests
 	public void AButtonWithNoLevelIsPressOnly()
 	{
 		JobTests.Load("menu");
-		JobTests.Find("continue").GetComponent<Button>().applicationLoadLevel = string.Empty;
-		Player.Click(JobTests.Find("continue"));
+		Program.Find("continue").GetComponent<Button>().applicationLoadLevel = string.Empty;
+		Player.Click(Program.Find("continue"));
 		Assert.Equal("menu", Application.loadedLevelName);
 	}
 }
