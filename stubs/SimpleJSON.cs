@@ -20,7 +20,7 @@ namespace SimpleJSON
 
 		public static implicit operator JSONNode(string value)
 		{
-			return new JSONData(value);
+			return new JSONText(value);
 		}
 
 		public static implicit operator string(JSONNode node)
@@ -67,9 +67,9 @@ namespace SimpleJSON
 					foreach (JsonElement item in element.EnumerateArray()) { node.Add(Read(item)); }
 					return node;
 				case JsonValueKind.String:
-					return new JSONData(element.GetString());
+					return new JSONText(element.GetString());
 				default:
-					return new JSONData(element.GetRawText());
+					return new JSONText(element.GetRawText());
 			}
 		}
 	}
@@ -81,7 +81,7 @@ namespace SimpleJSON
 		// A missing key reads as an empty node that turns into an array on Add.
 		public override JSONNode this[string key]
 		{
-			get { return nodes.ContainsKey(key) ? nodes[key] : new JSONLazyCreator(this, key); }
+			get { return nodes.ContainsKey(key) ? nodes[key] : new JSONMissingKey(this, key); }
 			set { nodes[key] = value; }
 		}
 
@@ -109,11 +109,11 @@ namespace SimpleJSON
 		}
 	}
 
-	public class JSONData : JSONNode
+	public class JSONText : JSONNode
 	{
 		private string value;
 
-		public JSONData(string value)
+		public JSONText(string value)
 		{
 			this.value = value;
 		}
@@ -126,12 +126,12 @@ namespace SimpleJSON
 		}
 	}
 
-	internal class JSONLazyCreator : JSONNode
+	internal class JSONMissingKey : JSONNode
 	{
 		private JSONClass parent;
 		private string key;
 
-		public JSONLazyCreator(JSONClass parent, string key)
+		public JSONMissingKey(JSONClass parent, string key)
 		{
 			this.parent = parent;
 			this.key = key;
