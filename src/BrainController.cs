@@ -52,7 +52,7 @@ public class BrainController : MonoBehaviour {
 		
 		Transform[] desires = Utilities.GetChildTransformList(this.transform);
 		// Index into the active list, e.g. three active desires give 0, 1 or 2.
-		int rnd = Mathf.RoundToInt( Random.Range(0f, activeDesiresListByIndex.Count-1));
+		int rnd = Random.Range(0, activeDesiresListByIndex.Count);
 		// Assumes the children are in the same order as when Start built the index list.
 		desires[activeDesiresListByIndex[rnd]].gameObject.renderer.enabled = true;
 	}

@@ -72,7 +72,7 @@ public class PersistantDataToolBox : Singleton<PersistantDataToolBox>
 			PlayerPrefs.SetInt(PROFIT, cacheProfit);
 			PlayerPrefs.Save();
 			
-			profitComponent().guiText.text=""+cacheProfit;
+			if (profitComponent()!=null) profitComponent().guiText.text=""+cacheProfit;
 		}
 	}
 	
@@ -104,7 +104,7 @@ public class PersistantDataToolBox : Singleton<PersistantDataToolBox>
 			PlayerPrefs.SetInt(EXPENDITURE, cacheExpend);
 			PlayerPrefs.Save();
 			
-			expenditureComponent().guiText.text=""+cacheExpend;
+			if (expenditureComponent()!=null) expenditureComponent().guiText.text=""+cacheExpend;
 		}
 	}
 
@@ -155,7 +155,7 @@ public class PersistantDataToolBox : Singleton<PersistantDataToolBox>
 			try
 				{
 					_money = PlayerPrefs.GetInt(MONEY);
-					moneyComponent().guiText.text = "" + PlayerPrefs.GetInt(MONEY);
+					if (moneyComponent()!=null) moneyComponent().guiText.text = "" + PlayerPrefs.GetInt(MONEY);
 				}
 			catch (System.Exception e)
 				{
@@ -194,7 +194,7 @@ public class PersistantDataToolBox : Singleton<PersistantDataToolBox>
 			PlayerPrefs.SetInt(MONEY, _money);
 			PlayerPrefs.Save();
 			
-			moneyComponent().guiText.text="" + money;
+			if (moneyComponent()!=null) moneyComponent().guiText.text="" + money;
 		}
 	}
 	

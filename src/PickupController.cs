@@ -42,8 +42,8 @@ public class PickupController : MonoBehaviour
 		get { return _display; }
 		set
 		{
-			// display must name a child of this container; only that child's renderer is switched
-			// here.
+			// display names a child of this container, or is empty to clear it; only that child's
+			// renderer is switched here.
 			_display = value;
 			// cross match the name of game objects
 			GameObject go = Utilities.findChildByName(transform, _display);
@@ -62,7 +62,7 @@ public class PickupController : MonoBehaviour
 				}
 			}
 			// this is where I determine what is rendered or what isn't
-			go.renderer.enabled = (_display == string.Empty)?false:true;
+			if (null != go) go.renderer.enabled = (_display == string.Empty)?false:true;
 			
 			// send a reset out if this is null because its a near fail
 			if (display == string.Empty) readyPickupContainer();

@@ -27,6 +27,8 @@ public class ScrollerComponent : MonoBehaviour
 		// This object must have a child named "store".
 		GameObject storePageGO = Utilities.findChildByName(transform, "store");
 		storePageGO.transform.position = storePageGO.transform.position - result;
+		// the next drag moves on from here
+		mouseDown = mousePos;
 	}
 	
 	void OnMouseUp()

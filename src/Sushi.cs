@@ -72,8 +72,8 @@ public class Sushi : MonoBehaviour {
 				string valid_item_name = buildList(value);
 				
 				// buildList returns the recipe step when accepted and empty otherwise, so a
-				// changed result means valid; rice is always accepted as the recipe start.
-				if(valid_item_name != value || value == "rice"){
+				// non-empty result means valid; rice is always accepted as the recipe start.
+				if(valid_item_name != string.Empty || value == "rice"){
 					_itemRender = value;
 				}
 			}

@@ -3,6 +3,6 @@ using UnityEngine;
 /// <summary>
 /// Marker component with no behaviour of its own.
 /// </summary>
-[RequireComponent (typeof (Sprite))]
+[RequireComponent (typeof (SpriteRenderer))]
 public class SushiFoundation : MonoBehaviour {
 }

@@ -11,9 +11,8 @@ public class TypeController : MonoBehaviour {
 	void Start () {
 		Transform[] transforms = Utilities.GetChildTransformList(transform);	
 		
-		// Rounding a float range makes the first and last child half as likely as the rest; with 3
-		// children the odds are 1/4, 1/2, 1/4.
-		typeID = Mathf.RoundToInt( Random.Range(0f,transforms.Length-1f));
+		// Each child is equally likely.
+		typeID = Random.Range(0,transforms.Length);
 		showType(transforms);
 	}
 	

@@ -63,10 +63,10 @@ public class SushiReady : MonoBehaviour {
 		}
 
 		//check if the throw away box was collided with
-		if(delete == true){
+		// An empty or unpriced dish is cleared without a charge.
+		if(delete == true && Singleton<PriceListToolBox>.Instance.foodDictionay.ContainsKey(foodname)){
 			PriceListToolBox instance = Singleton<PriceListToolBox>.Instance;
 			TrashCan otherScript = GameObject.Find("spritesheet_trash").GetComponent<TrashCan>();		
-			// Throws if foodname has no price entry, such as an empty name.
 			otherScript.processThrowAway(instance.foodDictionay[foodname]);
 		}
 		

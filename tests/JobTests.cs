@@ -83,6 +83,12 @@ public class JobTests
 		Assert.Equal(0, PersistantDataToolBox.currentExpenditure);
 		Assert.Equal(20300, PersistantDataToolBox.money);
 		Assert.Equal(new[] { "complete_1" }, ActiveDesiresToolBox.activeDesiresListByName());
+		// the shop has no profit label, the menu no label at all: the wallet still keeps its balance
+		PersistantDataToolBox.money = 100;
+		Application.LoadLevel("menu");
+		Player.Frame();
+		PersistantDataToolBox.money = -300;
+		Assert.Equal(20100, PersistantDataToolBox.money);
 	}
 	
 	[Fact]
@@ -118,6 +124,7 @@ public class JobTests
 		GameObject scroller = Program.Find("scroller");
 		Player.Press(scroller);
 		Player.DragTo(scroller.transform.position + new Vector3(0.7f, 1f, 0f));
+		Player.DragTo(scroller.transform.position + new Vector3(0.7f, 1f, 0f));
 		Player.Release();
 		Assert.Equal(new Vector3(0f, 3f, 0f), Program.Find("store").transform.position);
 		Assert.Equal(3f, Program.Find("price_tamago").transform.position.y);
@@ -149,6 +156,10 @@ public class JobTests
 		Player.DragTo(new Vector3(1f, 1f, 0f));
 		Assert.Equal(new Vector3(1f, 1f, -2f), pickup.position);
 		Player.Release();
+		Assert.Equal("", Program.Shown("pickup_container"));
+		Assert.Equal(new Vector3(4.01f, 0f, -2f), pickup.position);
+		Player.Press(Program.Find("ingredient0"));
+		pickup.GetComponent<PickupController>().manualDrag = false;
 		Assert.Equal("", Program.Shown("pickup_container"));
 		Assert.Equal(new Vector3(4.01f, 0f, -2f), pickup.position);
 	}
@@ -204,6 +215,8 @@ public class JobTests
 	public void ThrowingADishAwayChargesItsPrice()
 	{
 		Load("kitchen", "store_nigiri_3");
+		Player.DragOnto(Program.Find("sushiReady"), Program.Find("spritesheet_trash"));
+		Assert.Equal(new Vector3(2f, -2f, 0f), Program.Find("sushiReady").transform.position);
 		Program.Build("store_nigiri_3");
 		int money = PersistantDataToolBox.money;
 		GUIText cost = Program.Find("spritesheet_trash").transform.GetChild(0).guiText;

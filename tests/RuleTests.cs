@@ -28,6 +28,7 @@ public class RuleTests
 			Player.Press(Program.Slot(held));
 			Player.DragTo(Program.Find("spritesheet_chopping_board").transform.position);
 			Assert.Equal("", Program.Shown("sushiReady"));
+			Assert.Equal("", Program.Find("spritesheet_chopping_board").GetComponent<Sushi>().itemRender);
 			Assert.Equal(held, Program.Shown("pickup_container"));
 			Player.Release();
 		}
