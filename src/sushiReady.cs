@@ -63,9 +63,9 @@ public class SushiReady : MonoBehaviour {
 		}
 
 		//check if the throw away box was collided with
+		PriceListToolBox instance = Singleton<PriceListToolBox>.Instance;
 		// An empty or unpriced dish is cleared without a charge.
-		if(delete == true && Singleton<PriceListToolBox>.Instance.foodDictionay.ContainsKey(foodname)){
-			PriceListToolBox instance = Singleton<PriceListToolBox>.Instance;
+		if(delete == true && instance.foodDictionay.ContainsKey(foodname)){
 			TrashCan otherScript = GameObject.Find("spritesheet_trash").GetComponent<TrashCan>();		
 			otherScript.processThrowAway(instance.foodDictionay[foodname]);
 		}
