@@ -16,7 +16,7 @@ public class Customer : MonoBehaviour {
 		get { 
 			// The first read caches the scene position; a seat at the origin is never cached, so
 			// reads return the current position.
-			if (_seatPosition == Vector3.zero) {_seatPosition = new Vector3(transform.position.x, transform.position.y, transform.position.z); }
+			if (_seatPosition == Vector3.zero) {_seatPosition = transform.position; }
 			return _seatPosition; 
 		}
 	}
@@ -47,6 +47,6 @@ public class Customer : MonoBehaviour {
 		} 
 		
 		// The seat is cached above before the customer is moved off screen, so this order matters.
-		transform.position = new Vector3(offScreen.x, offScreen.y, offScreen.z);
+		transform.position = offScreen;
 	}
 }

@@ -8,8 +8,7 @@ public class CustomerBehavior : Customer {
 	protected float EATTIME { 
 		get { 
 			// Zero design values fall back to defaults: eat 3 s, hunger 1 to 5, wait 2 to 5 s.
-			float _eat = designSetEatTime != 0 ? designSetEatTime : 3.0f; 
-			return _eat;
+			return designSetEatTime != 0 ? designSetEatTime : 3.0f; 
 		} 
 	}
 	
@@ -18,8 +17,7 @@ public class CustomerBehavior : Customer {
 	[HideInInspector]
 	protected int MAXHUNGER { 
 		get { 
-			int _max = (designMaxHunger != 0) ? designMaxHunger : 5; 
-			return _max;
+			return (designMaxHunger != 0) ? designMaxHunger : 5; 
 		} 
 	}
 	
@@ -28,8 +26,7 @@ public class CustomerBehavior : Customer {
 	[HideInInspector]
 	protected int MINHUNGER { 
 		get { 
-			int _min = (designMinHunger != 0) ? designMinHunger : 1;
-			return _min;
+			return (designMinHunger != 0) ? designMinHunger : 1;
 		} 
 	}
 
@@ -38,8 +35,7 @@ public class CustomerBehavior : Customer {
 	[HideInInspector]
 	protected float MAXWAITTIME { 
 		get { 
-			float _max = (designMaxWaitTime != 0) ? designMaxWaitTime : 5.0f; 
-			return _max;
+			return (designMaxWaitTime != 0) ? designMaxWaitTime : 5.0f; 
 		} 
 	}
 	
@@ -48,8 +44,7 @@ public class CustomerBehavior : Customer {
 	[HideInInspector]
 	protected float MINWAITTIME { 
 		get { 
-			float _min = (designMinWaitTime != 0) ? designMinWaitTime : 2.0f; 
-			return _min;
+			return (designMinWaitTime != 0) ? designMinWaitTime : 2.0f; 
 		} 
 	}
 

@@ -58,7 +58,7 @@ public class IngredientsInteraction : MonoBehaviour
 			_allocationList = new List<string>();
 			for (int c = 0; c < data[PersistantDataToolBox.DATA].Count; c++)
 			{
-				_allocationList.Add((string)data[PersistantDataToolBox.DATA][c]);
+				_allocationList.Add(data[PersistantDataToolBox.DATA][c]);
 			}
 			}
 			
@@ -157,8 +157,6 @@ public class IngredientsInteraction : MonoBehaviour
 		// get the pickup container to react accordingly to the child component "itself"
 		PickupController ingredientSpriteSheetPickupcs = 
 			GameObject.Find("pickup_container").GetComponent<PickupController>();
-		
-		string lastVisibleChild = Utilities.isChildVisibleReturnNameByFirstFound(ingredientSpriteSheetPickupcs.gameObject.transform);
 		
 		// when workspace is ready for another pick up and reset the pickupContainer
 		ingredientSpriteSheetPickupcs.readyPickupContainer();

@@ -12,8 +12,8 @@ public class InspectorPosition : MonoBehaviour
 	/// <summary>
 	/// Returns the values captured in Start.
 	/// </summary>
-	public Vector3 position { get { return new Vector3(_position.x, _position.y, _position.z); } }
-	public Vector3 localPosition { get { return new Vector3(_localPosition.x, _localPosition.y, _localPosition.z); } }
+	public Vector3 position { get { return _position; } }
+	public Vector3 localPosition { get { return _localPosition; } }
 	
 	/// <summary>
 	/// Captured once in Start; a reset called before Start applies the serialized inspector values

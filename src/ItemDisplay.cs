@@ -1,5 +1,4 @@
 using UnityEngine;
-using SimpleJSON;
 
 // used to display the store's shoppable items
 public class ItemDisplay : MonoBehaviour
@@ -20,7 +19,7 @@ public class ItemDisplay : MonoBehaviour
 			PersistantDataToolBox.money = price * -1;
 			
 			// this does not make a check that somehow surpassed the store's enable inspector
-			JSONClass itemPurchased = PersistantDataToolBox.Ingredients(sprite.name);
+			PersistantDataToolBox.Ingredients(sprite.name);
 			
 			// Fades the bought item out, but the object stays active.
 			iTween.FadeTo(gameObject, iTween.Hash("alpha", 0f, "time", 0.5f));

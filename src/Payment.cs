@@ -41,13 +41,11 @@ public class Payment : MonoBehaviour
 	// store item script
 	protected string GetFoodPrice(string foodname)
 	{
-		string foodprice;
 		// helps decouple and separate the two while keeping the logic within the object
 		PriceListToolBox priceListToolBox = PriceListToolBox.Instance;
 		// The dictionary indexer throws KeyNotFoundException for a food name that is not in the
 		// price list.
-		foodprice = string.Empty + priceListToolBox.foodDictionay[foodname];	
-		return foodprice;
+		return string.Empty + priceListToolBox.foodDictionay[foodname];
 	}
 	
 	// provides of calc of what the additional tip based on food quality will yield
@@ -93,13 +91,9 @@ public class Payment : MonoBehaviour
 		// return to it.
 		if (designPosition == Vector3.zero)
 		{
-			_designPosition = new Vector3(transform.position.x, 
-				transform.position.y,
-				transform.position.z);
+			_designPosition = transform.position;
 		}
-		transform.position = new Vector3(designPosition.x, 
-			designPosition.y,
-			designPosition.z);
+		transform.position = designPosition;
 	}
 	
 	// using iTween should create animation of just by setting property alpha

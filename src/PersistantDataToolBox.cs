@@ -10,7 +10,7 @@ public class ActiveDesiresToolBox : Singleton<PersistantDataToolBox>
 			var ingredients = PersistantDataToolBox.Ingredients ();
 			for (int i=0; i<ingredients[PersistantDataToolBox.DATA].Count; i++)
 			{
-				var raw=""+ingredients[PersistantDataToolBox.DATA][i].ToString();
+				var raw=ingredients[PersistantDataToolBox.DATA][i].ToString();
 				// Strips JSON quotes; an empty slot holds the text null.
 				raw = raw.Replace("\"", ""); 
 
@@ -18,7 +18,7 @@ public class ActiveDesiresToolBox : Singleton<PersistantDataToolBox>
 				raw = raw.Replace("store_nigiri", "complete"); 
 				if (raw!="null")
 				{
-					names.Add(""+raw);
+					names.Add(raw);
 				}
 			}
 			return names;
@@ -120,7 +120,7 @@ public class PersistantDataToolBox : Singleton<PersistantDataToolBox>
 		var data = PersistantDataToolBox.Ingredients();
 		for (int i=0; i<data[DATA].Count; i++)
 		{
-			var raw=""+data[DATA][i].ToString();
+			var raw=data[DATA][i].ToString();
 			raw = raw.Replace("\"", "");
 			if (raw!="null")
 			{
@@ -210,8 +210,7 @@ public class PersistantDataToolBox : Singleton<PersistantDataToolBox>
 				JSONClass data = new JSONClass();
 				//add 9 empty data elements
 				for (int i=0; i<9; i++) { data[DATA].Add("null"); }
-				string obj = data.ToString();
-				SetSaveIngredients(obj);
+				SetSaveIngredients(data.ToString());
             }
 
             jsonObject = PlayerPrefs.GetString(INGREDIENTS);
@@ -231,10 +230,9 @@ public class PersistantDataToolBox : Singleton<PersistantDataToolBox>
 		{
 			for (int i=0; i<o[DATA].Count; i++)
 			{
-				var val = "null";
-				var raw=""+o[DATA][i].ToString();
+				var raw=o[DATA][i].ToString();
 				raw = raw.Replace("\"", "");
-				if(raw==val)
+				if(raw=="null")
 				{
 					// Fills only the first empty slot; with none free the data is saved unchanged.
 					o[DATA][i] = add;
@@ -276,14 +274,12 @@ public class PersistantDataToolBox : Singleton<PersistantDataToolBox>
 	
 	public static GameObject expenditureComponent ()
 	{
-		GameObject expenditureObject = GameObject.Find("expenditure");
-		return expenditureObject; 
+		return GameObject.Find("expenditure");
 	}
 	
 	public static GameObject profitComponent ()
 	{
-		GameObject profitObject = GameObject.Find("profit");
-		return profitObject; 
+		return GameObject.Find("profit");
 	}
 
 }

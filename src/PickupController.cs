@@ -62,7 +62,7 @@ public class PickupController : MonoBehaviour
 				}
 			}
 			// this is where I determine what is rendered or what isn't
-			if (null != go) go.renderer.enabled = (_display == string.Empty)?false:true;
+			if (null != go) go.renderer.enabled = _display != string.Empty;
 			
 			// send a reset out if this is null because its a near fail
 			if (display == string.Empty) readyPickupContainer();

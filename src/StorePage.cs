@@ -17,7 +17,7 @@ public class StorePage : MonoBehaviour
 		float offset = 0f;
 		ItemDisplay[] sortedchildren = orderByPrice();
 		// Without setChildScale, the step uses unit height (Vector3.up, y = 1).
-		scaleUsed = (setChildScale != Vector3.zero)?new Vector3(setChildScale.x, setChildScale.y, setChildScale.z):scaleUsed = Vector3.up;
+		scaleUsed = (setChildScale != Vector3.zero)?setChildScale:Vector3.up;
 
 		for (int c = 0; c < sortedchildren.Length; c++)
 		{
@@ -44,7 +44,6 @@ public class StorePage : MonoBehaviour
 			items[c] = children[c].GetComponent<ItemDisplay>();
 		}
 		// highscore and vinq style lambda drain... (coding heart, coding soul)
-		ItemDisplay[] sortedByPriceItems = items.OrderBy(go=>go.price).ToArray();
-		return sortedByPriceItems;
+		return items.OrderBy(go=>go.price).ToArray();
 	}
 }

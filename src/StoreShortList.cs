@@ -66,7 +66,7 @@ public class StoreShortList : StorePage {
 		for(int i=0;i<ingredientsJSON[PersistantDataToolBox.DATA].Count;i++){
 			// Entries are quoted JSON strings, so quotes are stripped; entries serialized as null
 			// are skipped.
-			outString = string.Empty +ingredientsJSON[PersistantDataToolBox.DATA][i].ToString();
+			outString = ingredientsJSON[PersistantDataToolBox.DATA][i].ToString();
 			outString = outString.Replace("\"",string.Empty);
 			if(outString != "null"){
 				activeItems.Add (outString);

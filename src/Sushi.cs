@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
@@ -155,9 +154,6 @@ public class Sushi : MonoBehaviour {
 		string otherScriptValue = Utilities.isChildVisibleReturnNameByFirstFound(cache_otherScript.gameObject.transform);
 		string visible_child_before = Utilities.isChildVisibleReturnNameByFirstFound(sushiready.transform);
 		
-		// Read again after itemRender is set; the initial value is only a placeholder.
-		string visible_child_after = Utilities.isChildVisibleReturnNameByFirstFound(sushiready.transform);
-		
 		//visual debugging
 		debugTriggerOther = cache_otherScript.gameObject;
 		debugTriggerOtherName = otherScriptValue;
@@ -165,7 +161,7 @@ public class Sushi : MonoBehaviour {
 		
 		//ignore design sushi
 		Stack<string> stack = new Stack<string>(designSushiExceptionArray);
-		while(Convert.ToBoolean(stack.Count)){
+		while(stack.Count > 0){
 			string design = stack.Pop();
 			if(design == otherScriptValue){
 				return;
@@ -175,7 +171,7 @@ public class Sushi : MonoBehaviour {
 		////show valid ingredient when touching another ingredient
 		itemRender = otherScriptValue;
 		
-		visible_child_after = Utilities.isChildVisibleReturnNameByFirstFound(sushiready.transform);
+		string visible_child_after = Utilities.isChildVisibleReturnNameByFirstFound(sushiready.transform);
 
 		// The pickup container resets only when the board's visible child actually changed.
 		if(visible_child_after != visible_child_before){

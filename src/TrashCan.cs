@@ -11,8 +11,7 @@ public class TrashCan : MonoBehaviour {
 	protected GameObject guitextobject{
 		get{
 			// Falls back to a child named "cost" when no target is assigned.
-			GameObject returnGameObject = targetGuiTextGameObject == null ? Utilities.findChildByName(transform,COSTSTRING) : targetGuiTextGameObject;
-			return returnGameObject;
+			return targetGuiTextGameObject == null ? Utilities.findChildByName(transform,COSTSTRING) : targetGuiTextGameObject;
 		}
 	}
 	
@@ -30,7 +29,6 @@ public class TrashCan : MonoBehaviour {
 	}
 	
 	protected void animate(){
-		GameObject thisGameObject = guitextobject;
 		guitextobject.guiText.enabled = true;
 		
 		InspectorPosition otherScript = guitextobject.GetComponent<InspectorPosition>();

@@ -19,7 +19,7 @@ public class TypeController : MonoBehaviour {
 	
 	private void showType(Transform[] childrend){	
 		for(int i=0;i<childrend.Length;i++){
-			childrend[i].gameObject.renderer.enabled = typeID == i ? true : false;
+			childrend[i].gameObject.renderer.enabled = typeID == i;
 		}
 	}
 }
