@@ -135,14 +135,14 @@ public class IngredientsInteraction : MonoBehaviour
 		SpriteRenderer ingredientSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
 
 		// get the pickup container to react accordingly to the child component "itself"
-		PickupController ingredientSpriteSheetPickupcs = 
+		PickupController pickupController = 
 			GameObject.Find("pickup_container").GetComponent<PickupController>();
 		
 		// announce that we're in an manual drag so the container doesn't drag on its own
-		ingredientSpriteSheetPickupcs.manualDrag = true;
+		pickupController.manualDrag = true;
 		
 		// expose a way for pickupController to relocate the sprite
-		ingredientSpriteSheetPickupcs.display = ingredientSpriteRenderer.sprite.name;
+		pickupController.display = ingredientSpriteRenderer.sprite.name;
 		
 		// allow sushi protrayal to drag as well
 		Sushi sushiScript = GameObject.Find("spritesheet_chopping_board").GetComponent<Sushi>();
@@ -155,10 +155,10 @@ public class IngredientsInteraction : MonoBehaviour
 		sushiScript.manualDrag = false; // at the end of the script put it back to default
 
 		// get the pickup container to react accordingly to the child component "itself"
-		PickupController ingredientSpriteSheetPickupcs = 
+		PickupController pickupController = 
 			GameObject.Find("pickup_container").GetComponent<PickupController>();
 		
 		// when workspace is ready for another pick up and reset the pickupContainer
-		ingredientSpriteSheetPickupcs.readyPickupContainer();
+		pickupController.readyPickupContainer();
 	}
 }

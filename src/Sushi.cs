@@ -100,8 +100,8 @@ public class Sushi : MonoBehaviour {
 			//show the valid recipe
 			if(previousIngredient != string.Empty){
 				if(foundIngredient){
-					Utilities.HideChildren(GameObject.Find("sushiReady").transform);	
-					Utilities.showChildByName(GameObject.Find("sushiReady").transform,add);				
+					Utilities.HideChildren(sushiready.transform);	
+					Utilities.showChildByName(sushiready.transform,add);				
 					return add;
 				}
 			}
@@ -109,8 +109,8 @@ public class Sushi : MonoBehaviour {
 				// With nothing on the board only rice shows a result, and it keeps looping so the
 				// last recipe's result stays visible, then returns empty.
 				if(addIngredient == "rice"){
-					Utilities.HideChildren(GameObject.Find("sushiReady").transform);	
-					Utilities.showChildByName(GameObject.Find("sushiReady").transform,add);
+					Utilities.HideChildren(sushiready.transform);	
+					Utilities.showChildByName(sushiready.transform,add);
 				}
 			}
 		} 
@@ -150,32 +150,32 @@ public class Sushi : MonoBehaviour {
 	
 	
 	void OnTriggerStay2D(Collider2D other){		
-		PickupController cache_otherScript = GameObject.Find("pickup_container").GetComponent<PickupController>();
-		string otherScriptValue = Utilities.isChildVisibleReturnNameByFirstFound(cache_otherScript.gameObject.transform);
+		PickupController pickupController = GameObject.Find("pickup_container").GetComponent<PickupController>();
+		string heldIngredient = Utilities.isChildVisibleReturnNameByFirstFound(pickupController.gameObject.transform);
 		string visible_child_before = Utilities.isChildVisibleReturnNameByFirstFound(sushiready.transform);
 		
 		//visual debugging
-		debugTriggerOther = cache_otherScript.gameObject;
-		debugTriggerOtherName = otherScriptValue;
+		debugTriggerOther = pickupController.gameObject;
+		debugTriggerOtherName = heldIngredient;
 		
 		
 		//ignore design sushi
 		Stack<string> stack = new Stack<string>(designSushiExceptionArray);
 		while(stack.Count > 0){
 			string design = stack.Pop();
-			if(design == otherScriptValue){
+			if(design == heldIngredient){
 				return;
 			}
 		}
 		
 		////show valid ingredient when touching another ingredient
-		itemRender = otherScriptValue;
+		itemRender = heldIngredient;
 		
 		string visible_child_after = Utilities.isChildVisibleReturnNameByFirstFound(sushiready.transform);
 
 		// The pickup container resets only when the board's visible child actually changed.
 		if(visible_child_after != visible_child_before){
-			cache_otherScript.readyPickupContainer();
+			pickupController.readyPickupContainer();
 		}
 	}
 }

@@ -17,9 +17,9 @@ public class TypeController : MonoBehaviour {
 	}
 	
 	
-	private void showType(Transform[] childrend){	
-		for(int i=0;i<childrend.Length;i++){
-			childrend[i].gameObject.renderer.enabled = typeID == i;
+	private void showType(Transform[] children){	
+		for(int i=0;i<children.Length;i++){
+			children[i].gameObject.renderer.enabled = typeID == i;
 		}
 	}
 }

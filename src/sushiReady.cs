@@ -83,17 +83,17 @@ public class SushiReady : MonoBehaviour {
 	/// </summary>
 	public void ClearSushiReady(){
 		Utilities.HideChildren(GameObject.Find("sushiReady").transform);
-		Sushi tempScript = GameObject.Find("spritesheet_chopping_board").GetComponent<Sushi>();
-		tempScript.itemRender = string.Empty;
+		Sushi sushiScript = GameObject.Find("spritesheet_chopping_board").GetComponent<Sushi>();
+		sushiScript.itemRender = string.Empty;
 	}
 	
 	string FoodReady(Transform transform){
-		Transform[] temp = Utilities.GetChildTransformList(transform);
+		Transform[] children = Utilities.GetChildTransformList(transform);
 		
-		for (int i =0; i < temp.Length; i++){
+		for (int i =0; i < children.Length; i++){
 			// Returns the first child with an enabled renderer; every child needs a renderer.
-			if(temp[i].gameObject.renderer.enabled == true){
-				return temp[i].gameObject.name;
+			if(children[i].gameObject.renderer.enabled == true){
+				return children[i].gameObject.name;
 			}
 		}
 		
