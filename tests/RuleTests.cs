@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules and branches the jobs rest on.
+/// The rules and branches that play rests on.
 /// </summary>
 public class RuleTests
 {
@@ -22,7 +22,7 @@ public class RuleTests
 	[Fact]
 	public void TheBoardRefusesAFishOutOfOrderAndIgnoresPlatters()
 	{
-		JobTests.Load("kitchen", "store_nigiri_3");
+		PlayTests.Load("kitchen", "store_nigiri_3");
 		foreach (string held in new[] { "store_nigiri_3", "g20725_1" })
 		{
 			Player.Press(Program.Slot(held));
@@ -37,7 +37,7 @@ public class RuleTests
 	[Fact]
 	public void AWriteBeforeAnyReadStartsTheWalletFromZero()
 	{
-		JobTests.Load("kitchen", "store_nigiri_3");
+		PlayTests.Load("kitchen", "store_nigiri_3");
 		PlayerPrefs.DeleteAll();
 		PersistantDataToolBox.money = 50;
 		Assert.Equal(50, PersistantDataToolBox.money);
@@ -58,7 +58,7 @@ public class RuleTests
 	[Fact]
 	public void TheShopHidesOwnedItemsAndCountsOnlyShownOnes()
 	{
-		JobTests.Load("shop", "store_nigiri_1");
+		PlayTests.Load("shop", "store_nigiri_1");
 		Assert.False(Program.Find("ika"));
 		Assert.Equal(new[] { "tamago", "amaEbi", "maguro" }, Program.ShownItems().Select(item => item.name));
 	}
@@ -66,7 +66,7 @@ public class RuleTests
 	[Fact]
 	public void AnItemThatCannotBeAffordedIsNotBought()
 	{
-		JobTests.Load("shop");
+		PlayTests.Load("shop");
 		PlayerPrefs.SetInt("money", 999);
 		Player.Click(Program.Find("tamago"));
 		Assert.Equal(999, PersistantDataToolBox.money);
@@ -77,8 +77,8 @@ public class RuleTests
 	[Fact]
 	public void OnlyTheDesiredDishIsPaidForAPlatterToo()
 	{
-		JobTests.Load("kitchen", "store_nigiri_3");
-		CustomerBehavior customer = JobTests.Seated("g20725_4");
+		PlayTests.Load("kitchen", "store_nigiri_3");
+		CustomerBehavior customer = PlayTests.Seated("g20725_4");
 		Program.Build("store_nigiri_3");
 		int money = PersistantDataToolBox.money;
 		Player.DragOnto(Program.Find("sushiReady"), customer.gameObject);
@@ -92,8 +92,8 @@ public class RuleTests
 	[Fact]
 	public void ACustomerNoLongerHungryLeavesAndComesBackLater()
 	{
-		JobTests.Load("kitchen", "store_nigiri_3");
-		CustomerBehavior customer = JobTests.Seated("g20725_1");
+		PlayTests.Load("kitchen", "store_nigiri_3");
+		CustomerBehavior customer = PlayTests.Seated("g20725_1");
 		customer.hungerLevel = 1;
 		Player.DragOnto(Program.Slot("g20725_1"), customer.gameObject);
 		Player.Frames(5f);
@@ -106,7 +106,7 @@ public class RuleTests
 	[Fact]
 	public void TipsRunFromTenToThirteen()
 	{
-		JobTests.Load("kitchen");
+		PlayTests.Load("kitchen");
 		Payment pay = Program.Seated().pay;
 		int[] tips = Enumerable.Range(0, 200).Select(i => { pay.Pay("rice"); return int.Parse(pay.tips.text.Substring(5)); }).Distinct().OrderBy(t => t).ToArray();
 		Assert.Equal(new[] { 10, 11, 12, 13 }, tips);
@@ -115,7 +115,7 @@ public class RuleTests
 	[Fact]
 	public void AButtonWithNoLevelIsPressOnly()
 	{
-		JobTests.Load("menu");
+		PlayTests.Load("menu");
 		Program.Find("continue").GetComponent<Button>().applicationLoadLevel = string.Empty;
 		Player.Click(Program.Find("continue"));
 		Assert.Equal("menu", Application.loadedLevelName);

@@ -6,9 +6,9 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job, through the example's scenes as a player plays them.
+/// One test for each thing a player does, through the example's scenes as a player plays them.
 /// </summary>
-public class JobTests
+public class PlayTests
 {
 	// a new game with these ingredients owned, in that scene
 	internal static void Load(string scene, params string[] owned)
